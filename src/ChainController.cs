@@ -79,8 +79,8 @@ public class ChainController : MonoBehaviour
 
             if (HZInterstitialAd.IsAvailable())
             {
-                HZInterstitialAd.fetch();
-                HZInterstitialAd.show();
+                HZInterstitialAd.Fetch();
+                HZInterstitialAd.Show();
             }
 
             else if (Advertisement.IsReady())
