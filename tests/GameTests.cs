@@ -60,6 +60,16 @@ public class GameTests
         Assert.DoesNotContain("select", lines);
     }
 
+    [Fact]
+    public void PreviousOntoACarNotBoughtOffersBuy()
+    {
+        var lines = Run("load 1\nwait 0\nsend menu onButtonPress Next\nsend menu onButtonPress Next\nwait 0\n"
+            + "send menu onButtonPress Previous\nwait 0\nshow\n", "car2=1");
+        Assert.Contains("car1", lines);
+        Assert.Contains("buy", lines);
+        Assert.DoesNotContain("select", lines);
+    }
+
     [Theory]
     [InlineData("Back", "mainMenu")]
     [InlineData("Select", "levelMenu")]
