@@ -10,7 +10,8 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// Ends the run when a joint on this object breaks. It spawns two blasts and shows the sound and
-/// retry objects at once, then the failure panel and an ad after delays.
+/// retry objects at once, then the failure panel and, unless ad removal is unlocked, an ad after
+/// delays.
 /// </summary>
 public class ChainController : MonoBehaviour
 {
@@ -71,6 +72,11 @@ public class ChainController : MonoBehaviour
     private IEnumerator showAd()
     {
         yield return new WaitForSeconds(1.2f);
+        // ADSUNLOCK is read here, not only at the splash, as ad removal may be bought since then.
+        if (PlayerPrefs.GetInt("ADSUNLOCK") != 0)
+        {
+            yield break;
+        }
         // adCount is static and survives reloads. Failures 1-3 try Heyzap first. Failures 4-6 skip
         // it, and at 6 the count resets to 0. This makes a six-failure cycle.
         adCount++;

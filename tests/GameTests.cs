@@ -124,18 +124,14 @@ public class GameTests
     }
 
     [Fact]
-    public void UnlockedAdsLeaveAllButNativeBannersAndChartboostAlone()
+    public void UnlockedAdsLeaveAllButNativeBannersAlone()
     {
         var gameOver = GameOver + "wait 1.38\nshow\n";
         var lines = Run(Splash + "send menu AdmobInter\nsend menu Unity\nsend menu Heyzap\n" + gameOver + gameOver
             + gameOver, "ADSUNLOCK=1");
-        Assert.All(lines.Where(l => l.StartsWith("AdMob") || l.StartsWith("Unity") || l.StartsWith("Heyzap")),
-            l => Assert.StartsWith("AdMob native banner", l));
-        Assert.Equal(new[]
-        {
-            "Chartboost interstitial GameOver", "levelFailed", "levelFailed", "Chartboost interstitial GameOver",
-            "levelFailed"
-        }, lines.Where(l => l.StartsWith("Chartboost") || l == "levelFailed"));
+        Assert.All(lines.Where(l => l.StartsWith("AdMob") || l.StartsWith("Unity") || l.StartsWith("Heyzap")
+            || l.StartsWith("Chartboost")), l => Assert.StartsWith("AdMob native banner", l));
+        Assert.Equal(3, lines.Count(l => l == "levelFailed"));
     }
 
     [Fact]
