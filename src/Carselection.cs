@@ -33,7 +33,7 @@ public class Carselection : MonoBehaviour
         Buttons[0].SetActive(true);
         Buttons[1].SetActive(false);
         count = 0;
-        CoinsLabel.text = string.Empty + PlayerPrefs.GetInt("Coins");
+        CoinsLabel.text = PlayerPrefs.GetInt("Coins").ToString();
         aud = GetComponent<AudioSource>();
     }
 
